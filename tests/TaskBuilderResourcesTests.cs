@@ -63,6 +63,9 @@ namespace AutoMate.Resources.TaskBuilder.Tests
             Assert.NotEmpty(formats);
             foreach (var entry in formats)
                 Assert.Contains("first", string.Format(entry.Value, "first", "second"));
+            // Task-state texts show the time as {0}; only ExecutionTaskCriticalErrorNoTimeFormatString has none.
+            foreach (var entry in formats.Where(t => t.Key.StartsWith("ExecutionTask") && !t.Key.Contains("NoTime")))
+                Assert.Contains(" at {0}", entry.Value);
         }
 
         [Fact]
